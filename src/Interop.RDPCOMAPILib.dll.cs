@@ -4,6 +4,233 @@ namespace RDPCOMAPILib {
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
+    public enum CTRL_LEVEL : int {
+        CTRL_LEVEL_INVALID = 0,
+        CTRL_LEVEL_NONE = 1,
+        CTRL_LEVEL_VIEW = 2,
+        CTRL_LEVEL_INTERACTIVE = 3,
+    }
+
+    [ComImport]
+    [Guid("E14A61C7-CC86-4F0C-8FF7-8689F147F3D5")]
+    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    public interface IRDPSRAPIApplicationList : IEnumerable {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
+        [DispId(-4)]
+        [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+        new IEnumerator GetEnumerator();
+    }
+
+    [ComImport]
+    [Guid("948890CC-DD9D-456F-822E-01703A6B5AB7")]
+    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    public interface IRDPSRAPIAttendee {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(106)]
+        void TerminateConnection();
+    }
+
+    [ComImport]
+    [Guid("6E3756F2-4A68-43A9-82A1-445203C3B36F")]
+    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    public interface IRDPSRAPIAttendeeManager : IEnumerable {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
+        [DispId(-4)]
+        [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+        new IEnumerator GetEnumerator();
+    }
+
+    [ComImport]
+    [Guid("D7BBFCA8-5C57-4C93-B2BB-ACE8E1A601A7")]
+    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    public interface IRDPSRAPIFrameBuffer {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(149)]
+        Array GetFrameBufferBits([In] int x, [In] int y, [In] int width, [In] int Heigth);
+    }
+
+    [ComImport]
+    [Guid("D88F5E11-D8E4-4D2F-BC2D-087DED4F9337")]
+    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    public interface IRDPSRAPIInvitationManager : IEnumerable {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(-4)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
+        [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+        new IEnumerator GetEnumerator();
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(107)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RDPSRAPIInvitation CreateInvitation([In] [MarshalAs(UnmanagedType.BStr)] string bstrAuthString, [In] [MarshalAs(UnmanagedType.BStr)] string bstrGroupName, [In] [MarshalAs(UnmanagedType.BStr)] string bstrPassword, [In] int AttendeeLimit);
+    }
+
+    [ComImport]
+    [Guid("CFB90F5F-F2E6-4E3F-9B3B-563A71F0B4E9")]
+    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    public interface IRDPSRAPISharingSession {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(100)]
+        void Open();
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(101)]
+        void Close();
+        int colordepth {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [param: In]
+            set;
+        }
+        RDPSRAPISessionProperties Properties {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
+        RDPSRAPIAttendeeManager Attendees {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
+        RDPSRAPIInvitationManager Invitations {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
+        RDPSRAPIApplicationFilter ApplicationFilter {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
+        IRDPSRAPIVirtualChannelManager VirtualChannelManager {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(112)]
+        void Pause();
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(113)]
+        void Resume();
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(117)]
+        void ConnectToClient([In] [MarshalAs(UnmanagedType.BStr)] string bstrConnectionString);
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(102)]
+        void SetDesktopSharedRect([In] int left, [In] int top, [In] int right, [In] int bottom);
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(103)]
+        void GetDesktopSharedRect(out int pleft, out int ptop, out int pright, out int pbottom);
+    }
+
+    [ComImport]
+    [Guid("A5067EBA-ED69-42F8-8EA9-E11992578F56")]
+    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    public interface IRDPSRAPISharingSession2 {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(100)]
+        void Open();
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(101)]
+        void Close();
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(112)]
+        void Pause();
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(113)]
+        void Resume();
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(117)]
+        void ConnectToClient([In] [MarshalAs(UnmanagedType.BStr)] string bstrConnectionString);
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(102)]
+        void SetDesktopSharedRect([In] int left, [In] int top, [In] int right, [In] int bottom);
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(103)]
+        void GetDesktopSharedRect(out int pleft, out int ptop, out int pright, out int pbottom);
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(127)]
+        void ConnectUsingTransportStream([In] [MarshalAs(UnmanagedType.Interface)] IRDPSRAPITransportStream pStream, [In] [MarshalAs(UnmanagedType.BStr)] string bstrGroup, [In] [MarshalAs(UnmanagedType.BStr)] string bstrAuthenticatedAttendeeName);
+        RDPSRAPIFrameBuffer FrameBuffer {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(148)]
+        void SendControlLevelChangeResponse([In] [MarshalAs(UnmanagedType.Interface)] RDPSRAPIAttendee pAttendee, [In] [ComAliasName("RDPCOMAPILib.CTRL_LEVEL")] CTRL_LEVEL RequestedLevel, [In] int ReasonCode);
+    }
+
+    [ComImport]
+    [Guid("DE68CA30-0E76-4CAB-8EF0-B2004DF5CD32")]
+    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    public interface IRDPSRAPITransportStream {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        void Open([In] [MarshalAs(UnmanagedType.Interface)] RDPTransportStreamEvents pCallbacks);
+    }
+
+    [ComImport]
+    [Guid("D4A916AC-8BF9-41B4-8751-FA8C638E20BB")]
+    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    public interface IRDPSRAPITransportStreamEvents {
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void OnWriteCompleted([In] [MarshalAs(UnmanagedType.Interface)] RDPTransportStreamBuffer pBuffer);
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void OnReadCompleted([In] [MarshalAs(UnmanagedType.Interface)] RDPTransportStreamBuffer pBuffer);
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void OnStreamClosed([In] [MarshalAs(UnmanagedType.Error)] int hrReason);
+    }
+
+    [ComImport]
+    [Guid("E734244F-3F54-4272-A094-81BACC9321A9")]
+    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    public interface IRDPSRAPIViewer {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(104)]
+        void Connect([In] [MarshalAs(UnmanagedType.BStr)] string bstrConnectionString, [In] [MarshalAs(UnmanagedType.BStr)] string bstrName, [In] [MarshalAs(UnmanagedType.BStr)] string bstrPassword);
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(105)]
+        void Disconnect();
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(108)]
+        void RequestControl([In] [ComAliasName("RDPCOMAPILib.CTRL_LEVEL")] CTRL_LEVEL CtrlLevel);
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(115)]
+        void RequestColorDepthChange([In] int Bpp);
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(116)]
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string StartReverseConnectListener([In] [MarshalAs(UnmanagedType.BStr)] string bstrConnectionString, [In] [MarshalAs(UnmanagedType.BStr)] string bstrUserName, [In] [MarshalAs(UnmanagedType.BStr)] string bstrPassword);
+    }
+
+    [ComImport]
+    [Guid("73C14C2F-7DD9-4EB9-AA4B-C76037627833")]
+    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    public interface IRDPSRAPIVirtualChannelManager {
+    }
+
+    [ComImport]
+    [Guid("F222FED0-E55E-48FF-90BB-63AA8319FBB7")]
+    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    public interface IRDPSRAPIWindow {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(114)]
+        void Show();
+    }
+
+    [ComImport]
+    [Guid("62F5A02F-5E02-4AA1-AE43-C864260886D3")]
+    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    public interface IRDPSRAPIWindowList : IEnumerable {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
+        [DispId(-4)]
+        [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+        new IEnumerator GetEnumerator();
+    }
+
     [ComImport]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     [Guid("BB590853-A6C5-4A7B-8DD4-76B69EEA12D5")]
@@ -83,6 +310,28 @@ namespace RDPCOMAPILib {
     }
 
     [ComImport]
+    [Guid("4D3B8AEE-7F61-4EEC-8CBA-0692A1E69CC3")]
+    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    public interface RDPSRAPIApplicationFilter {
+        RDPSRAPIApplicationList Applications {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
+        RDPSRAPIWindowList Windows {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
+    }
+
+    [ComImport]
+    [Guid("E14A61C7-CC86-4F0C-8FF7-8689F147F3D5")]
+    [CoClass(typeof(RDPSRAPIApplicationListClass))]
+    public interface RDPSRAPIApplicationList : IRDPSRAPIApplicationList {
+    }
+
+    [ComImport]
     [Guid("9E31C815-7433-4876-97FB-ED59FE2BAA22")]
     [ClassInterface(ClassInterfaceType.None)]
     public class RDPSRAPIApplicationListClass : IRDPSRAPIApplicationList, RDPSRAPIApplicationList, IEnumerable {
@@ -98,12 +347,24 @@ namespace RDPCOMAPILib {
     }
 
     [ComImport]
+    [Guid("948890CC-DD9D-456F-822E-01703A6B5AB7")]
+    [CoClass(typeof(RDPSRAPIAttendeeClass))]
+    public interface RDPSRAPIAttendee : IRDPSRAPIAttendee {
+    }
+
+    [ComImport]
     [Guid("74F93BB5-755F-488E-8A29-2390108AEF55")]
     [ClassInterface(ClassInterfaceType.None)]
     public class RDPSRAPIAttendeeClass : IRDPSRAPIAttendee, RDPSRAPIAttendee {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(106)]
         public virtual extern void TerminateConnection();
+    }
+
+    [ComImport]
+    [Guid("6E3756F2-4A68-43A9-82A1-445203C3B36F")]
+    [CoClass(typeof(RDPSRAPIAttendeeManagerClass))]
+    public interface RDPSRAPIAttendeeManager : IRDPSRAPIAttendeeManager {
     }
 
     [ComImport]
@@ -118,6 +379,12 @@ namespace RDPCOMAPILib {
     }
 
     [ComImport]
+    [Guid("D7BBFCA8-5C57-4C93-B2BB-ACE8E1A601A7")]
+    [CoClass(typeof(RDPSRAPIFrameBufferClass))]
+    public interface RDPSRAPIFrameBuffer : IRDPSRAPIFrameBuffer {
+    }
+
+    [ComImport]
     [ClassInterface(ClassInterfaceType.None)]
     [Guid("A4F66BCC-538E-4101-951D-30847ADB5101")]
     public class RDPSRAPIFrameBufferClass : IRDPSRAPIFrameBuffer, RDPSRAPIFrameBuffer {
@@ -129,6 +396,23 @@ namespace RDPCOMAPILib {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(149)]
         public virtual extern Array GetFrameBufferBits([In] int x, [In] int y, [In] int width, [In] int Heigth);
+    }
+
+    [ComImport]
+    [Guid("372894E0-D09E-4CC5-940D-031270BB4BBD")]
+    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    public interface RDPSRAPIInvitation {
+        string ConnectionString {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+        }
+    }
+
+    [ComImport]
+    [Guid("D88F5E11-D8E4-4D2F-BC2D-087DED4F9337")]
+    [CoClass(typeof(RDPSRAPIInvitationManagerClass))]
+    public interface RDPSRAPIInvitationManager : IRDPSRAPIInvitationManager {
     }
 
     [ComImport]
@@ -152,12 +436,30 @@ namespace RDPCOMAPILib {
     }
 
     [ComImport]
+    [Guid("CEBEB0BD-1D73-494E-BCF5-0D8E832C92C7")]
+    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    public interface RDPSRAPISessionProperties {
+    }
+
+    [ComImport]
+    [Guid("F222FED0-E55E-48FF-90BB-63AA8319FBB7")]
+    [CoClass(typeof(RDPSRAPIWindowClass))]
+    public interface RDPSRAPIWindow : IRDPSRAPIWindow {
+    }
+
+    [ComImport]
     [Guid("03CF46DB-CE45-4D36-86ED-ED28B74398BF")]
     [ClassInterface(ClassInterfaceType.None)]
     public class RDPSRAPIWindowClass : IRDPSRAPIWindow, RDPSRAPIWindow {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(114)]
         public virtual extern void Show();
+    }
+
+    [ComImport]
+    [Guid("62F5A02F-5E02-4AA1-AE43-C864260886D3")]
+    [CoClass(typeof(RDPSRAPIWindowListClass))]
+    public interface RDPSRAPIWindowList : IRDPSRAPIWindowList {
     }
 
     [ComImport]
@@ -191,6 +493,12 @@ namespace RDPCOMAPILib {
 
     public enum RDPSRAPI_WND_FLAGS : int {
         WND_FLAG_PRIVILEGED = 1,
+    }
+
+    [ComImport]
+    [Guid("A5067EBA-ED69-42F8-8EA9-E11992578F56")]
+    [CoClass(typeof(RDPSessionClass))]
+    public interface RDPSession : IRDPSRAPISharingSession2, _IRDPSessionEvents_Event {
     }
 
     /// <summary>
@@ -235,6 +543,11 @@ namespace RDPCOMAPILib {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(127)]
         public virtual extern void ConnectUsingTransportStream([In] [MarshalAs(UnmanagedType.Interface)] IRDPSRAPITransportStream pStream, [In] [MarshalAs(UnmanagedType.BStr)] string bstrGroup, [In] [MarshalAs(UnmanagedType.BStr)] string bstrAuthenticatedAttendeeName);
+        public virtual extern RDPSRAPIFrameBuffer FrameBuffer {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
         /// <summary>
         /// DispId 148 is the answer to an attendee's control request. It passes the requested level
         /// and a reason code back to the native side.
@@ -299,6 +612,18 @@ namespace RDPCOMAPILib {
     }
 
     [ComImport]
+    [Guid("92A9BB47-1229-46D2-A7D2-9D4D9F1958DB")]
+    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    public interface RDPTransportStreamBuffer {
+    }
+
+    [ComImport]
+    [Guid("D4A916AC-8BF9-41B4-8751-FA8C638E20BB")]
+    [CoClass(typeof(RDPTransportStreamEventsClass))]
+    public interface RDPTransportStreamEvents : IRDPSRAPITransportStreamEvents {
+    }
+
+    [ComImport]
     [ClassInterface(ClassInterfaceType.None)]
     [Guid("31E3AB20-5350-483F-9DC6-6748665EFDEB")]
     public class RDPTransportStreamEventsClass : IRDPSRAPITransportStreamEvents, RDPTransportStreamEvents {
@@ -315,6 +640,12 @@ namespace RDPCOMAPILib {
         /// </summary>
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         public virtual extern void OnStreamClosed([In] [MarshalAs(UnmanagedType.Error)] int hrReason);
+    }
+
+    [ComImport]
+    [Guid("E734244F-3F54-4272-A094-81BACC9321A9")]
+    [CoClass(typeof(RDPViewerClass))]
+    public interface RDPViewer : IRDPSRAPIViewer, _IRDPSessionEvents_Event {
     }
 
     [ComImport]
@@ -348,5 +679,15 @@ namespace RDPCOMAPILib {
         [DispId(116)]
         [return: MarshalAs(UnmanagedType.BStr)]
         public virtual extern string StartReverseConnectListener([In] [MarshalAs(UnmanagedType.BStr)] string bstrConnectionString, [In] [MarshalAs(UnmanagedType.BStr)] string bstrUserName, [In] [MarshalAs(UnmanagedType.BStr)] string bstrPassword);
+    }
+
+    [ComImport]
+    [Guid("F86B1E6A-F74D-4736-8BFC-1E9493F503C6")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface _IRDPSessionEvents {
+    }
+
+    [ComVisible(false)]
+    public interface _IRDPSessionEvents_Event {
     }
 }
