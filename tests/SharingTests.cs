@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Runtime.InteropServices;
 using RDPCOMAPILib;
 using RDPCOMAPILib.Stubs;
 using Xunit;
@@ -27,10 +26,14 @@ public class SharingTests {
         var session = new RDPSession();
         var sharing = (IRDPSRAPISharingSession)session;
         session.Open();
-        sharing.Pause();
+        session.Pause();
         session.Resume();
+        session.Close();
+        sharing.Open();
+        sharing.Pause();
+        sharing.Resume();
         sharing.Close();
-        Assert.Equal(new[] { "Open", "Pause", "Resume", "Close" }, Lines);
+        Assert.Equal(new[] { "Open", "Pause", "Resume", "Close", "Open", "Pause", "Resume", "Close" }, Lines);
     }
 
     [Fact]
