@@ -1,4 +1,4 @@
-// Runs the library's jobs against the plain stand-in of the sharing server in stubs/; the stand-in's
+// Runs a sharing session and a viewer against the plain stand-in of the sharing server in stubs/; the stand-in's
 // own lines (calls that return nothing) print beside what the calls give back.
 using System;
 using System.Linq;
