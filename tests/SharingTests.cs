@@ -15,7 +15,7 @@ public class SharingTests {
 
     string[] Lines => log.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
 
-    class Stream : IRDPSRAPITransportStream {
+    class TransportStream : IRDPSRAPITransportStream {
         public RDPTransportStreamEvents Events;
 
         public void Open(RDPTransportStreamEvents pCallbacks) => Events = pCallbacks;
@@ -67,7 +67,7 @@ public class SharingTests {
         var session = new RDPSession();
         var attendees = ((IRDPSRAPISharingSession)session).Attendees;
         session.ConnectToClient(new RDPViewer().StartReverseConnectListener("", "bob", "secret"));
-        var stream = new Stream();
+        var stream = new TransportStream();
         session.ConnectUsingTransportStream(stream, "team", "carol");
         var bob = attendees.Cast<RDPSRAPIAttendee>().First();
         Assert.Equal(2, attendees.Cast<RDPSRAPIAttendee>().Count());
